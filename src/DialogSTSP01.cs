@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class DialogSTSP01 : MonoBehaviour
+{
+	public int hurt;
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class DialogSTSP02 : MonoBehaviour
+{
+	public int hurt;
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class DialogSTSP03 : MonoBehaviour
+{
+	public int hurt;
+}

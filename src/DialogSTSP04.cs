@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class DialogSTSP04 : MonoBehaviour
+{
+	public int hurt;
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class DialogSTSP05 : MonoBehaviour
+{
+	public int hurt;
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class DialogSTSP06 : MonoBehaviour
+{
+	public int hurt;
+}

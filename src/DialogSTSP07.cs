@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class DialogSTSP07 : MonoBehaviour
+{
+	public int hurt;
+}

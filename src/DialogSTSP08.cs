@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class DialogSTSP08 : MonoBehaviour
+{
+	public int hurt;
+}

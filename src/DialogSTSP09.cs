@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class DialogSTSP09 : MonoBehaviour
+{
+	public int hurt;
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class DialogSTSP10 : MonoBehaviour
+{
+	public int hurt;
+}

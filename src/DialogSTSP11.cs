@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class DialogSTSP11 : MonoBehaviour
+{
+	public int hurt;
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class DialogSTSP12 : MonoBehaviour
+{
+	public int hurt;
+}

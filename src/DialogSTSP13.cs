@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class DialogSTSP13 : MonoBehaviour
+{
+	public int hurt;
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class DialogSTSP14 : MonoBehaviour
+{
+	public int hurt;
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class DialogSTSP15 : MonoBehaviour
+{
+	public int hurt;
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class DialogSTSP16 : MonoBehaviour
+{
+	public int hurt;
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class DialogSTSP17 : MonoBehaviour
+{
+	public int hurt;
+}

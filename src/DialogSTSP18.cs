@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class DialogSTSP18 : MonoBehaviour
+{
+	public int hurt;
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class DialogSTSP19 : MonoBehaviour
+{
+	public int hurt;
+}

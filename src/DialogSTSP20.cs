@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class DialogSTSP20 : MonoBehaviour
+{
+	public int hurt;
+}

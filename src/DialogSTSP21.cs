@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class DialogSTSP21 : MonoBehaviour
+{
+	public int hurt;
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class DialogSTSP22 : MonoBehaviour
+{
+	public int hurt;
+}

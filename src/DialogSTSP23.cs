@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class DialogSTSP23 : MonoBehaviour
+{
+	public int hurt;
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class DialogSTSP24 : MonoBehaviour
+{
+	public int hurt;
+}

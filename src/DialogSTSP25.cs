@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class DialogSTSP25 : MonoBehaviour
+{
+	public int hurt;
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class DialogSTSP26 : MonoBehaviour
+{
+	public int hurt;
+}

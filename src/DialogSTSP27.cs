@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class DialogSTSP27 : MonoBehaviour
+{
+	public int hurt;
+}

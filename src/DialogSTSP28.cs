@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class DialogSTSP28 : MonoBehaviour
+{
+	public int hurt;
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class DialogSTSP29 : MonoBehaviour
+{
+	public int hurt;
+}

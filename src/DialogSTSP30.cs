@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class DialogSTSP30 : MonoBehaviour
+{
+	public int hurt;
+}
