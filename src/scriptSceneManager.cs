@@ -671,6 +671,7 @@ public class scriptSceneManager : UnityEngine.MonoBehaviour {
 		
 		else if (levelFinish == _true && UnityEngine.Time.time > waitASec) {
 			StartCoroutine(GameOver());
+			waitASec = float.MaxValue;
 		}
 	}
 	

@@ -249,21 +249,17 @@ namespace UnityEngine
 
 		public float volume { get; set; } = 1;
 
-		public bool isPlaying { get; private set; }
-
+		// Nothing is heard here, so these have no effect.
 		public void Play()
 		{
-			isPlaying = true;
 		}
 
 		public void Pause()
 		{
-			isPlaying = false;
 		}
 
 		public void Stop()
 		{
-			isPlaying = false;
 		}
 	}
 
@@ -282,7 +278,6 @@ namespace UnityEngine
 	public class Animation : Behaviour
 	{
 		readonly Dictionary<string, AnimationState> states = new Dictionary<string, AnimationState>();
-		readonly List<string> queue = new List<string>();
 
 		public AnimationState this[string name]
 		{
@@ -295,16 +290,14 @@ namespace UnityEngine
 			}
 		}
 
+		// Nothing is drawn here, so playing a clip has no effect.
 		public bool Play(string animation)
 		{
-			queue.Clear();
-			queue.Add(animation);
 			return true;
 		}
 
 		public void PlayQueued(string animation)
 		{
-			queue.Add(animation);
 		}
 	}
 
@@ -319,11 +312,8 @@ namespace UnityEngine
 
 		public bool enableEmission { get; set; } = true;
 
-		public bool isPlaying { get; private set; }
-
 		public void Play()
 		{
-			isPlaying = true;
 		}
 	}
 
