@@ -635,7 +635,7 @@ namespace UnityEngine
 		static string Format(object value)
 		{
 			string text = ((IFormattable)value).ToString(null, CultureInfo.InvariantCulture);
-			return value is float && text.IndexOfAny(new[] { '.', 'E', 'N', 'I' }) < 0 ? text + ".0" : text;
+			return value is float && text.IndexOfAny(new[] { '.', 'E' }) < 0 ? text + ".0" : text;
 		}
 
 		static void Set(string key, object value)
