@@ -7,6 +7,7 @@ bool named = args.Length > 0 && !args[0].Contains(':') && args[0] != "hit";
 Host.sceneLoaded = name => Console.WriteLine("scene " + name);
 PlayerLoop.urlOpened = url => Console.WriteLine("url " + url);
 Host.Start(named ? args[0] : "MainMenu");
+PlayerLoop.Frame();
 foreach (string step in args.Skip(named ? 1 : 0))
 {
 	Host.Step(step);

@@ -169,13 +169,10 @@ public class scriptMainMenu : MonoBehaviour
 									float temp191;
 									Vector3 temp199;
 									
-									// This uses world position, unlike the localPosition used in
-									// Awake. The +0.5 step only matches the Awake mapping while
-									// the cursor's parent has no scale or rotation.
-									temp191 = cursorL.position.z + 0.5F;
-									temp199 = cursorL.position;
+									temp191 = cursorL.localPosition.z - 0.5F;
+									temp199 = cursorL.localPosition;
 									temp199.z = temp191;
-									cursorL.position = temp199;
+									cursorL.localPosition = temp199;
 								}
 							}
 							else
@@ -192,10 +189,10 @@ public class scriptMainMenu : MonoBehaviour
 										float temp190;
 										Vector3 temp199;
 										
-										temp190 = cursorL.position.z - 0.5F;
-										temp199 = cursorL.position;
+										temp190 = cursorL.localPosition.z + 0.5F;
+										temp199 = cursorL.localPosition;
 										temp199.z = temp190;
-										cursorL.position = temp199;
+										cursorL.localPosition = temp199;
 									}
 								}
 								else
@@ -213,13 +210,10 @@ public class scriptMainMenu : MonoBehaviour
 											float temp188;
 											Vector3 temp199;
 											
-											// This sign is the reverse of the mapping in Awake, so
-											// after a step the cursor z is mirrored relative to
-											// where Awake would put it.
-											temp188 = (inputSensitivity-0.1F)*5/0.6F-2.5F;
-											temp199 = cursorR.position;
+											temp188 = -((inputSensitivity-0.1F)*5/0.6F-2.5F);
+											temp199 = cursorR.localPosition;
 											temp199.z = temp188;
-											cursorR.position = temp199;
+											cursorR.localPosition = temp199;
 										}
 									}
 									else
@@ -237,10 +231,10 @@ public class scriptMainMenu : MonoBehaviour
 												float temp187;
 												Vector3 temp199;
 												
-												temp187 = (inputSensitivity-0.1F)*5/0.6F-2.5F;
-												temp199 = cursorR.position;
+												temp187 = -((inputSensitivity-0.1F)*5/0.6F-2.5F);
+												temp199 = cursorR.localPosition;
 												temp199.z = temp187;
-												cursorR.position = temp199;
+												cursorR.localPosition = temp199;
 											}
 										}
 									}

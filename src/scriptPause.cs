@@ -243,12 +243,12 @@ public class scriptPause : MonoBehaviour
 										Vector3 temp187;
 										Vector3 temp216;
 										
-										temp188 = cursorL.position.z + 0.5F;
-										temp187 = cursorL.position;
+										temp188 = cursorL.localPosition.z - 0.5F;
+										temp187 = cursorL.localPosition;
 										temp216 = temp187;
 										temp216.z = temp188;
 										temp187 = temp216;
-										cursorL.position = temp216;
+										cursorL.localPosition = temp216;
 								   	}
 								}
 								else
@@ -266,12 +266,12 @@ public class scriptPause : MonoBehaviour
 											Vector3 temp232;
 											Vector3 temp216;	
 											
-											temp231 = cursorL.position.z - 0.5F;
-											temp232 = cursorL.position;
+											temp231 = cursorL.localPosition.z + 0.5F;
+											temp232 = cursorL.localPosition;
 											temp216 = temp232;
 											temp216.z = temp231;
 											temp232 = temp216;
-											cursorL.position = temp216;
+											cursorL.localPosition = temp216;
 										}
 									}
 									else
@@ -287,12 +287,12 @@ public class scriptPause : MonoBehaviour
 												Vector3 temp235;
 												Vector3 temp216;
 												
-												temp234 = (inputSensitivity-0.1F)*5/0.6F-2.5F;
-												temp235 = cursorR.position;
+												temp234 = -((inputSensitivity-0.1F)*5/0.6F-2.5F);
+												temp235 = cursorR.localPosition;
 												temp216 = temp235;
 												temp216.z = temp234;
 												temp235 = temp216;
-												cursorR.position = temp216;
+												cursorR.localPosition = temp216;
 											}
 										}
 										else
@@ -309,12 +309,12 @@ public class scriptPause : MonoBehaviour
 													Vector3 temp241;
 													Vector3 temp216;
 													
-													temp239 = (inputSensitivity-0.1F)*5/0.6F-2.5F;
-													temp241 = cursorR.position;
+													temp239 = -((inputSensitivity-0.1F)*5/0.6F-2.5F);
+													temp241 = cursorR.localPosition;
 													temp216 = temp241;
 													temp216.z = temp239;
 													temp241 = temp216;
-													cursorR.position = temp216;
+													cursorR.localPosition = temp216;
 												}
 											}
 											else

@@ -323,8 +323,8 @@ public class scriptPlayer : MonoBehaviour
 					{
 						if (!(lightningBarLevel <= 0f))
 						{
-							audio.clip = sfxEnergyBall;
-							audio.loop = true;
+							audio.clip = sfxweaponSwitch;
+							audio.loop = false;
 							audio.Play();
 							animation.Play("EnergyBallOut");
 							animation.PlayQueued("BulletArmsIn");

@@ -55,14 +55,14 @@ public class scriptShop : MonoBehaviour {
 	
 	/// <summary>
 	/// Reads saved progress before Start builds the labels and prices from it. PlayerPrefs.GetInt
-	/// returns 0 for a key that has never been set.
+	/// returns 0 for a key that has never been set; armour then keeps 3.
 	/// </summary>
 	public virtual void Awake () {
 		money = PlayerPrefs.GetInt("MONEY");
 		bltlvl = PlayerPrefs.GetInt("BLT");
 		sslvl = PlayerPrefs.GetInt("SS");
 		mmlvl = PlayerPrefs.GetInt("MM");
-		amrlvl = PlayerPrefs.GetInt("ARMR");
+		amrlvl = PlayerPrefs.GetInt("ARMR", amrlvl);
 	}
 	
 	public virtual void Start () {

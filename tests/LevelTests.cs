@@ -171,6 +171,9 @@ public class LevelTests : Play
 		Assert.Equal(1, PlayerPrefs.GetInt("FILTER"));
 		Assert.True(pause.filter.active);
 		Assert.Equal(0.6f, pause.music.volume, 4);
+		Assert.Equal(-0.5f, At("cursorL").z, 4);
+		Steps("tap:1100,100");
+		Assert.Equal(1.6667f, At("cursorR").z, 3);
 		Steps("tap:350,200");
 		Assert.Equal(-1, At("RUSure").y);
 		Steps("tap:400,300");

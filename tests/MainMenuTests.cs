@@ -57,10 +57,10 @@ public class MainMenuTests : Play
 		Start("MainMenu");
 		Steps("tap:640,360", "tap:150,600");
 		Assert.Equal(0.6f, Script<AudioSource>("PrefabGameMusicMenu").volume, 4);
-		Assert.Equal(0.5f, At("cursorL").z, 4);
+		Assert.Equal(-0.5f, At("cursorL").z, 4);
 		Steps("tap:150,100", "tap:150,100");
 		Assert.Equal(0.4f, Script<AudioSource>("PrefabGameMusicMenu").volume, 4);
-		Assert.Equal(-0.5f, At("cursorL").z, 4);
+		Assert.Equal(0.5f, At("cursorL").z, 4);
 	}
 
 	[Fact]
@@ -71,7 +71,7 @@ public class MainMenuTests : Play
 		Assert.Equal(0, At("cursorR").z, 4);
 		Steps("tap:1100,100", "tap:1100,100", "tap:640,400");
 		Assert.Equal(0.2f, PlayerPrefs.GetFloat("INPUT"), 4);
-		Assert.Equal(-1.6667f, At("cursorR").z, 3);
+		Assert.Equal(1.6667f, At("cursorR").z, 3);
 	}
 
 	[Fact]

@@ -35,6 +35,10 @@ public class ShopTests : Play
 		Assert.Contains("900$", Text("Cost3"));
 		Assert.Contains("1000$", Text("Cost4"));
 		Assert.Equal(0.5f, At("ship1").y);
+		Start("ScreenShop", "MONEY=0");
+		Assert.Contains("400$", Text("Cost4"));
+		Steps("tap:400,170", "tap:400,170", "tap:100,60");
+		Assert.Equal(3, PlayerPrefs.GetInt("ARMR"));
 	}
 
 	[Fact]
