@@ -40,12 +40,6 @@ public class scriptPause : MonoBehaviour
 	
 	public virtual void Start()
 	{
-		Vector3 temp177;
-		float dummy1;
-		Vector3 temp174;
-		float dummy0;
-		Vector3 temp175;
-		
 		// Only an explicit 0 hides the filter, so an unset key leaves it showing.
 		if(PlayerPrefs.GetInt("FILTER") == 0)
 		{
@@ -56,19 +50,13 @@ public class scriptPause : MonoBehaviour
 		
 		// Same volume and sensitivity to cursor mapping as the main menu. For example, volume 50
 		// and sensitivity 0.3 give z 0 and 0.833.
-		dummy0 = -((MusicVolume/20)-2.5F);
-		temp174 = cursorL.localPosition;
-		temp177 = temp174;
-		temp177.z = dummy0;
-		temp174 = temp177;
-		cursorL.localPosition = temp177;
+		Vector3 cursorLPos = cursorL.localPosition;
+		cursorLPos.z = -((MusicVolume/20)-2.5F);
+		cursorL.localPosition = cursorLPos;
 		
-		dummy1 = -((inputSensitivity-0.1F)*5/0.6F-2.5F);
-		temp175 = cursorR.localPosition;
-		temp177 = temp175;
-		temp177.z = dummy1;
-		temp175 = temp177;
-		cursorR.localPosition = temp177;
+		Vector3 cursorRPos = cursorR.localPosition;
+		cursorRPos.z = -((inputSensitivity-0.1F)*5/0.6F-2.5F);
+		cursorR.localPosition = cursorRPos;
 		
 		state = 0;
 	}
@@ -96,25 +84,13 @@ public class scriptPause : MonoBehaviour
 						// running, so the menu still works.
 						Time.timeScale = 0;
 						
-						Vector3 temp174;
-						float dummy1;
-						Vector3 temp175;
-						float dummy0;
-						Vector3 temp177;
+						Vector3 pausePos = pause.localPosition;
+						pausePos.y = -1.1F;
+						pause.localPosition = pausePos;
 						
-						dummy1 = -1.1F;
-						temp177 = pause.localPosition;
-						temp174 = temp177;
-						temp174.y = dummy1;
-						temp177 = temp174;
-						pause.localPosition = temp177;
-						
-						dummy0 = -1.2F;
-						temp175 = grey.localPosition;
-						temp177 = temp175;
-						temp177.y = dummy0;
-						temp175 = temp177;
-						grey.localPosition = temp177;
+						Vector3 greyPos = grey.localPosition;
+						greyPos.y = -1.2F;
+						grey.localPosition = greyPos;
 						
 						state = 1;
 					}
@@ -133,37 +109,19 @@ public class scriptPause : MonoBehaviour
 						PlayerPrefs.SetInt("MUTE", (int)MusicVolume);
 						PlayerPrefs.SetFloat("INPUT", inputSensitivity);
 						
-						float dummy2;
-						Vector3 temp174;
-						Vector3 temp177;
-						Vector3 temp175;
-						float dummy3;
-						Vector3 temp30;
-						float dummy4;
-						Vector3 temp31;
-						
 						// y 10 moves the pause, grey and confirm panels out of view. Every closing
 						// path uses the same value.
-						dummy2 = 10;
-						temp174 = pause.localPosition;
-						temp177 = temp174;
-						temp177.y = dummy2;
-						temp174 = temp177;
-						pause.localPosition = temp177;
+						Vector3 pausePos = pause.localPosition;
+						pausePos.y = 10;
+						pause.localPosition = pausePos;
 						
-						dummy3 = 10;
-						temp30 = grey.localPosition;
-						temp175 = temp30;
-						temp175.y = dummy3;
-						temp30 = temp175;
-						grey.localPosition = temp175;
+						Vector3 greyPos = grey.localPosition;
+						greyPos.y = 10;
+						grey.localPosition = greyPos;
 						
-						dummy4 = 10;
-						temp31 = RUSure.localPosition;
-						temp177 = temp31;
-						temp177.y = dummy4;
-						temp31 = temp177;
-						RUSure.localPosition = temp177;
+						Vector3 RUSurePos = RUSure.localPosition;
+						RUSurePos.y = 10;
+						RUSure.localPosition = RUSurePos;
 						
 						// Resume sets 2 rather than 0. scriptPlayer reads paused, and only its own
 						// code shows how 2 is handled.
@@ -176,27 +134,13 @@ public class scriptPause : MonoBehaviour
 						Rect rect22 = new Rect(Screen.width/(4.45F), Screen.height/5.12F, Screen.width/4.84F, Screen.height/(4.7F));
 						if(rect22.Contains(touch.position))
 						{
-							float dummy5;
-							Vector3 temp174;
-							Vector3 temp177;
+							Vector3 RUSurePos = RUSure.localPosition;
+							RUSurePos.y = -1;
+							RUSure.localPosition = RUSurePos;
 							
-							dummy5 = -1;
-							temp174 = RUSure.localPosition;
-							temp177 = temp174;
-							temp177.y = dummy5;
-							temp174 = temp177;
-							RUSure.localPosition = temp177;
-							
-							float dummy6;
-							Vector3 temp203;
-							Vector3 temp205;
-							
-							dummy6 = -1.05F;
-							temp203 = grey.localPosition;
-							temp205 = temp203;
-							temp205.y = dummy6;
-							temp203 = temp205;
-							grey.localPosition = temp205;
+							Vector3 greyPos = grey.localPosition;
+							greyPos.y = -1.05F;
+							grey.localPosition = greyPos;
 							
 							state = 2;
 						}
@@ -205,26 +149,13 @@ public class scriptPause : MonoBehaviour
 							Rect rect23 = new Rect(Screen.width/(1.7F), Screen.height/5.12F, Screen.width/4.84F, Screen.height/(4.7F));
 							if(rect23.Contains(touch.position))
 							{
-								int I2000;
-								Vector3 temp167;
-								Vector3 temp216;
-								float F2001;
-								Vector3 temp168;
-								Vector3 temp213;
-
-								I2000 = -1;
-								temp167 = RUSure.localPosition;
-								temp216 = temp167;
-								temp216.y = I2000;
-								temp167 = temp216;
-								RUSure.localPosition = temp216;
+								Vector3 RUSurePos = RUSure.localPosition;
+								RUSurePos.y = -1;
+								RUSure.localPosition = RUSurePos;
 								
-								F2001 = -1.05F;
-								temp168 = grey.localPosition;
-								temp213 = temp168;
-								temp213.y = F2001;
-								temp168 = temp213;
-								grey.localPosition = temp213;
+								Vector3 greyPos = grey.localPosition;
+								greyPos.y = -1.05F;
+								grey.localPosition = greyPos;
 								
 								state = 3;
 							}
@@ -239,16 +170,9 @@ public class scriptPause : MonoBehaviour
 										music.volume = music.volume+0.1F;
 										MusicVolume += 10;
 										
-										float temp188;
-										Vector3 temp187;
-										Vector3 temp216;
-										
-										temp188 = cursorL.localPosition.z - 0.5F;
-										temp187 = cursorL.localPosition;
-										temp216 = temp187;
-										temp216.z = temp188;
-										temp187 = temp216;
-										cursorL.localPosition = temp216;
+										Vector3 cursorLPos = cursorL.localPosition;
+										cursorLPos.z = cursorLPos.z - 0.5F;
+										cursorL.localPosition = cursorLPos;
 								   	}
 								}
 								else
@@ -262,16 +186,9 @@ public class scriptPause : MonoBehaviour
 											music.volume = music.volume-0.1F;
 											MusicVolume -= 10;
 											
-									   		float temp231;
-											Vector3 temp232;
-											Vector3 temp216;	
-											
-											temp231 = cursorL.localPosition.z + 0.5F;
-											temp232 = cursorL.localPosition;
-											temp216 = temp232;
-											temp216.z = temp231;
-											temp232 = temp216;
-											cursorL.localPosition = temp216;
+											Vector3 cursorLPos = cursorL.localPosition;
+											cursorLPos.z = cursorLPos.z + 0.5F;
+											cursorL.localPosition = cursorLPos;
 										}
 									}
 									else
@@ -283,16 +200,9 @@ public class scriptPause : MonoBehaviour
 											{
 												inputSensitivity += 0.1F;
 												
-												float temp234;
-												Vector3 temp235;
-												Vector3 temp216;
-												
-												temp234 = -((inputSensitivity-0.1F)*5/0.6F-2.5F);
-												temp235 = cursorR.localPosition;
-												temp216 = temp235;
-												temp216.z = temp234;
-												temp235 = temp216;
-												cursorR.localPosition = temp216;
+												Vector3 cursorRPos = cursorR.localPosition;
+												cursorRPos.z = -((inputSensitivity-0.1F)*5/0.6F-2.5F);
+												cursorR.localPosition = cursorRPos;
 											}
 										}
 										else
@@ -305,16 +215,9 @@ public class scriptPause : MonoBehaviour
 												{
 													inputSensitivity -= 0.1F;
 													
-													float temp239;
-													Vector3 temp241;
-													Vector3 temp216;
-													
-													temp239 = -((inputSensitivity-0.1F)*5/0.6F-2.5F);
-													temp241 = cursorR.localPosition;
-													temp216 = temp241;
-													temp216.z = temp239;
-													temp241 = temp216;
-													cursorR.localPosition = temp216;
+													Vector3 cursorRPos = cursorR.localPosition;
+													cursorRPos.z = -((inputSensitivity-0.1F)*5/0.6F-2.5F);
+													cursorR.localPosition = cursorRPos;
 												}
 											}
 											else
@@ -356,26 +259,13 @@ public class scriptPause : MonoBehaviour
 					
 					if(rect32.Contains(touch.position))
 					{
-						float dummy11;
-						Vector3 temp294;
-						Vector3 temp295;
-						float dummy10;
-						Vector3 temp299;
-						Vector3 temp300;
+						Vector3 greyPos = grey.localPosition;
+						greyPos.y = -1.2F;
+						grey.localPosition = greyPos;
 						
-						dummy11 = -1.2F;
-						temp294 = grey.localPosition;
-						temp295 = temp294;
-						temp295.y = dummy11;
-						temp294 = temp295;
-						grey.localPosition = temp295;
-						
-						dummy10 = 10;
-						temp299 = RUSure.localPosition;
-						temp300 = temp299;
-						temp300.y = dummy10;
-						temp299 = temp300;
-						RUSure.localPosition = temp300;
+						Vector3 RUSurePos = RUSure.localPosition;
+						RUSurePos.y = 10;
+						RUSure.localPosition = RUSurePos;
 						
 						state = 1;
 					}
@@ -403,27 +293,13 @@ public class scriptPause : MonoBehaviour
 					
 					if(rect37.Contains(touch.position))
 					{
-						Vector3 temp292;
-						Vector3 temp293;
-						float dummy12;
+						Vector3 greyPos = grey.localPosition;
+						greyPos.y = -1.2F;
+						grey.localPosition = greyPos;
 						
-						dummy12 = -1.2F;
-						temp292 = grey.localPosition;
-						temp293 = temp292;
-						temp293.y = dummy12;
-						temp292 = temp293;
-						grey.localPosition = temp293;
-						
-						Vector3 temp297;
-						Vector3 temp298;
-						float dummy13;
-						
-						dummy13 = 10;
-						temp297 = RUSure.localPosition;
-						temp298 = temp297;
-						temp298.y = dummy13;
-						temp297 = temp298;
-						RUSure.localPosition = temp298;
+						Vector3 RUSurePos = RUSure.localPosition;
+						RUSurePos.y = 10;
+						RUSure.localPosition = RUSurePos;
 						
 						state = 1;
 					}
@@ -455,35 +331,17 @@ public class scriptPause : MonoBehaviour
 				PlayerPrefs.SetInt("MUTE", (int)MusicVolume);
 				PlayerPrefs.SetFloat("INPUT", inputSensitivity);
 				
-				float dummy16;
-				Vector3 temp174;
-				Vector3 temp177;
-				Vector3 temp175;
-				float dummy17;
-				Vector3 temp30;
-				float dummy18;
-				Vector3 temp31;
+				Vector3 pausePos = pause.localPosition;
+				pausePos.y = 10;
+				pause.localPosition = pausePos;
 				
-				dummy16 = 10;
-				temp174 = pause.localPosition;
-				temp177 = temp174;
-				temp177.y = dummy16;
-				temp174 = temp177;
-				pause.localPosition = temp177;
+				Vector3 greyPos = grey.localPosition;
+				greyPos.y = 10;
+				grey.localPosition = greyPos;
 				
-				dummy17 = 10;
-				temp30 = grey.localPosition;
-				temp175 = temp30;
-				temp175.y = dummy17;
-				temp30 = temp175;
-				grey.localPosition = temp175;
-				
-				dummy18 = 10;
-				temp31 = RUSure.localPosition;
-				temp177 = temp31;
-				temp177.y = dummy18;
-				temp31 = temp177;
-				RUSure.localPosition = temp177;
+				Vector3 RUSurePos = RUSure.localPosition;
+				RUSurePos.y = 10;
+				RUSure.localPosition = RUSurePos;
 				
 				scriptP.paused = 2;
 				Time.timeScale = 1;
