@@ -103,15 +103,9 @@ public class scriptPlayer : MonoBehaviour
 		// the beam's forward offset.
 		lightnings.startSize = lightnings.startSize + LTLevel * 5;
 		lightningsCollider.radius = lightningsCollider.radius + LTLevel;
-		float num = lightnings.transform.position.z + (float)LTLevel;
 		Vector3 position = lightnings.transform.position;
-		float num2 = num;
-		Vector3 vector = position;
-		float z;
-		vector.z = z = num2;
-		Vector3 vector2;
-		Vector3 vector3 = vector2 = (position = vector);
-		lightnings.transform.position = vector2;
+		position.z = position.z + LTLevel;
+		lightnings.transform.position = position;
 		// These are screen-pixel rectangles with the origin at the bottom left, as touch positions
 		// use. On a 1280x720 screen this gives the right button x 960, y 450, w 320, h 288. The
 		// left button uses the same size at x 0.
@@ -140,74 +134,42 @@ public class scriptPlayer : MonoBehaviour
 		{
 			// Levels 4 to 7 also set the world x of both twin sockets, spreading the shots wider
 			// as the level rises.
-			float x = -2.5f;
-			Vector3 position2 = this.socketProjectileA.position;
-			float x2;
-			position2.x = x2 = x;
-			Vector3 vector4;
-			Vector3 vector5 = vector4 = (position2 = position2);
-			this.socketProjectileA.position = vector4;
-			float num3 = 2.5f;
-			Vector3 position3 = this.socketProjectileB.position;
-			float x3;
-			position3.x = x3 = num3;
-			Vector3 vector6;
-			Vector3 vector7 = vector6 = (position3 = position3);
-			this.socketProjectileB.position = vector6;
+			Vector3 socketA = this.socketProjectileA.position;
+			socketA.x = -2.5f;
+			this.socketProjectileA.position = socketA;
+			Vector3 socketB = this.socketProjectileB.position;
+			socketB.x = 2.5f;
+			this.socketProjectileB.position = socketB;
 			weaponARate = 0.1f;
 		}
 		else if (weaponALevel == 5)
 		{
-			int num4 = -3;
-			Vector3 position4 = this.socketProjectileA.position;
-			float x4;
-			position4.x = x4 = (float)num4;
-			Vector3 vector8;
-			Vector3 vector9 = vector8 = (position4 = position4);
-			this.socketProjectileA.position = vector8;
-			int num5 = 3;
-			Vector3 position5 = this.socketProjectileB.position;
-			float x5;
-			position5.x = x5 = (float)num5;
-			Vector3 vector10;
-			Vector3 vector11 = vector10 = (position5 = position5);
-			this.socketProjectileB.position = vector10;
+			Vector3 socketA = this.socketProjectileA.position;
+			socketA.x = -3;
+			this.socketProjectileA.position = socketA;
+			Vector3 socketB = this.socketProjectileB.position;
+			socketB.x = 3;
+			this.socketProjectileB.position = socketB;
 			weaponARate = 0.08f;
 		}
 		else if (weaponALevel == 6)
 		{
-			float x6 = -3.3f;
-			Vector3 position6 = this.socketProjectileA.position;
-			float x7;
-			position6.x = x7 = x6;
-			Vector3 vector12;
-			Vector3 vector13 = vector12 = (position6 = position6);
-			this.socketProjectileA.position = vector12;
-			float num6 = 3.3f;
-			Vector3 position7 = this.socketProjectileB.position;
-			float x8;
-			position7.x = x8 = num6;
-			Vector3 vector14;
-			Vector3 vector15 = vector14 = (position7 = position7);
-			this.socketProjectileB.position = vector14;
+			Vector3 socketA = this.socketProjectileA.position;
+			socketA.x = -3.3f;
+			this.socketProjectileA.position = socketA;
+			Vector3 socketB = this.socketProjectileB.position;
+			socketB.x = 3.3f;
+			this.socketProjectileB.position = socketB;
 			weaponARate = 0.06f;
 		}
 		else if (weaponALevel == 7)
 		{
-			float x9 = -3.5f;
-			Vector3 position8 = this.socketProjectileA.position;
-			float x10;
-			position8.x = x10 = x9;
-			Vector3 vector16;
-			Vector3 vector17 = vector16 = (position8 = position8);
-			this.socketProjectileA.position = vector16;
-			float num7 = 3.5f;
-			Vector3 position9 = this.socketProjectileB.position;
-			float x11;
-			position9.x = x11 = num7;
-			Vector3 vector18;
-			Vector3 vector19 = vector18 = (position9 = position9);
-			this.socketProjectileB.position = vector18;
+			Vector3 socketA = this.socketProjectileA.position;
+			socketA.x = -3.5f;
+			this.socketProjectileA.position = socketA;
+			Vector3 socketB = this.socketProjectileB.position;
+			socketB.x = 3.5f;
+			this.socketProjectileB.position = socketB;
 			weaponARate = 0.04f;
 		}
 		if (weaponBLevel == 0)
@@ -281,20 +243,10 @@ public class scriptPlayer : MonoBehaviour
 			paused = 0;
 		}
 		// Clamping runs every frame, including while control is off.
-		float x = Mathf.Clamp(tr.position.x, 0f - horMax, horMax);
 		Vector3 position = tr.position;
-		float num;
-		position.x = num = x;
-		Vector3 vector;
-		Vector3 vector2 = vector = (position = position);
-		tr.position = vector;
-		float z = Mathf.Clamp(tr.position.z, 0f - vertMax, vertMax);
-		Vector3 position2 = tr.position;
-		float z2;
-		position2.z = z2 = z;
-		Vector3 vector3;
-		Vector3 vector4 = vector3 = (position2 = position2);
-		tr.position = vector3;
+		position.x = Mathf.Clamp(position.x, -horMax, horMax);
+		position.z = Mathf.Clamp(position.z, -vertMax, vertMax);
+		tr.position = position;
 		if (lightningBarLevel > 1f)
 		{
 			lightningBarLevel = 1f;
@@ -302,12 +254,8 @@ public class scriptPlayer : MonoBehaviour
 		if (playerControl)
 		{
 			Vector3 localScale = lightningBar.transform.localScale;
-			float x2 = lightningBarLevel;
-			Vector3 vector5 = localScale;
-			float num2;
-			vector5.x = num2 = x2;
-			Vector3 vector6;
-			lightningBar.transform.localScale = vector6 = vector5;
+			localScale.x = lightningBarLevel;
+			lightningBar.transform.localScale = localScale;
 			// selectedWeapon states are 0 twin, 1 spread, 2 beam entered from twin, 3 beam entered
 			// from spread, and 4 overheated.
 			if (selectedWeapon != 2 && selectedWeapon != 3)
