@@ -76,7 +76,7 @@ public class scriptSceneManager : UnityEngine.MonoBehaviour {
 
 
 	
-	new public virtual void Awake() {
+	public virtual void Awake() {
 	
 		useGUILayout = false;
 		player = UnityEngine.GameObject.Find("FeistyHamsterBase");
@@ -101,7 +101,7 @@ public class scriptSceneManager : UnityEngine.MonoBehaviour {
 
 	}
 	
-	new public virtual void Start() {
+	public virtual void Start() {
 		
 		// The skin follows the starting lives: 3 to 6 map to skin0 to skin3. Any other value
 		// leaves the player's texture unchanged.
@@ -123,9 +123,7 @@ public class scriptSceneManager : UnityEngine.MonoBehaviour {
 		}
 	}
 	
-	new public virtual void Update() {
-		bool _true = true;
-		
+	public virtual void Update() {
 		// The money display is refreshed every frame, so changes to money from other scripts show
 		// up immediately.
 		guiMoney.text = (string.Empty + money);
@@ -133,7 +131,7 @@ public class scriptSceneManager : UnityEngine.MonoBehaviour {
 		// A hit costs one life on both this manager and the player script, so the two counts must
 		// stay in step. hurt is cleared once per frame, so several hits set in the same frame
 		// count as one.
-		if (hurt == _true) {
+		if (hurt == true) {
 			
 			lives -= 1;
 			scriptP.lives = scriptP.lives - 1;
@@ -669,7 +667,7 @@ public class scriptSceneManager : UnityEngine.MonoBehaviour {
 			}				
 		}
 		
-		else if (levelFinish == _true && UnityEngine.Time.time > waitASec) {
+		else if (levelFinish == true && UnityEngine.Time.time > waitASec) {
 			StartCoroutine(GameOver());
 			waitASec = float.MaxValue;
 		}
