@@ -36,22 +36,18 @@ public class scriptMainMenu : MonoBehaviour
 			inputSensitivity = PlayerPrefs.GetFloat("INPUT");
 			
 			Vector3 temp0;
-			float dummy0;
 			Vector3 temp1;
-			float dummy1;
 			
 			// Maps volume 0..100 onto cursor z 2.5..-2.5, so 0.5 of z per 10 of volume, matching
 			// the step buttons. For example, volume 50 gives z 0.
-			dummy0 = -((MusicVolume/20)-2.5F);
 			temp0 = cursorL.localPosition;
-			temp0.z = dummy0;
+			temp0.z = -((MusicVolume/20)-2.5F);
 			cursorL.localPosition = temp0;
 			
 			// Maps sensitivity 0.1..0.7 onto z 2.5..-2.5. For example, 0.3 gives
 			// -((0.2)*5/0.6-2.5) = 0.833.
-			dummy1 = -((inputSensitivity-0.1F)*5/0.6F-2.5F);
 			temp1 = cursorR.localPosition;
-			temp1.z = dummy1;
+			temp1.z = -((inputSensitivity-0.1F)*5/0.6F-2.5F);
 			cursorR.localPosition = temp1;
 			
 			music.volume = MusicVolume/100;
@@ -134,22 +130,17 @@ public class scriptMainMenu : MonoBehaviour
 						
 						if(rect1.Contains(Input.GetTouch(i).position))
 						{
-							float temp196;
 							Vector3 temp195;
 							
 							// Brings the grey layer and the confirm panel forward. Their y values
 							// decide what draws on top and catches the eye.
-							temp196 = 1.5F;
 							temp195 = grey.position;
-							temp195.y = temp196;
+							temp195.y = 1.5F;
 							grey.position = temp195;
 							
-							float temp194;
 							Vector3 temp200;
-							
-							temp194 = 2;
 							temp200 = RUSure.position;
-							temp200.y = temp194;
+							temp200.y = 2;
 							RUSure.position = temp200;
 							
 							loadOrNew = 2;
@@ -166,12 +157,10 @@ public class scriptMainMenu : MonoBehaviour
 								{
 									music.volume = music.volume+0.1F;
 									MusicVolume += 10;
-									float temp191;
-									Vector3 temp199;
 									
-									temp191 = cursorL.localPosition.z - 0.5F;
+									Vector3 temp199;
 									temp199 = cursorL.localPosition;
-									temp199.z = temp191;
+									temp199.z = temp199.z - 0.5F;
 									cursorL.localPosition = temp199;
 								}
 							}
@@ -186,12 +175,9 @@ public class scriptMainMenu : MonoBehaviour
 										music.volume = music.volume-0.1F;
 										MusicVolume -= 10;
 										
-										float temp190;
 										Vector3 temp199;
-										
-										temp190 = cursorL.localPosition.z + 0.5F;
 										temp199 = cursorL.localPosition;
-										temp199.z = temp190;
+										temp199.z = temp199.z + 0.5F;
 										cursorL.localPosition = temp199;
 									}
 								}
@@ -207,12 +193,9 @@ public class scriptMainMenu : MonoBehaviour
 										{
 										    inputSensitivity += 0.1F;
 											
-											float temp188;
 											Vector3 temp199;
-											
-											temp188 = -((inputSensitivity-0.1F)*5/0.6F-2.5F);
 											temp199 = cursorR.localPosition;
-											temp199.z = temp188;
+											temp199.z = -((inputSensitivity-0.1F)*5/0.6F-2.5F);
 											cursorR.localPosition = temp199;
 										}
 									}
@@ -228,12 +211,9 @@ public class scriptMainMenu : MonoBehaviour
 											{
 												inputSensitivity -= 0.1F;
 												
-												float temp187;
 												Vector3 temp199;
-												
-												temp187 = -((inputSensitivity-0.1F)*5/0.6F-2.5F);
 												temp199 = cursorR.localPosition;
-												temp199.z = temp187;
+												temp199.z = -((inputSensitivity-0.1F)*5/0.6F-2.5F);
 												cursorR.localPosition = temp199;
 											}
 										}
@@ -256,20 +236,14 @@ public class scriptMainMenu : MonoBehaviour
 					
 					if(rect6.Contains(Input.GetTouch(i).position))
 					{
-						float temp185;
 						Vector3 temp184;
-						
-						temp185 = .5F;
 						temp184 = grey.position;
-						temp184.y = temp185;
+						temp184.y = .5F;
 						grey.position = temp184;
 						
-						float temp183;
 						Vector3 temp200;
-						
-						temp183 = 15;
 						temp200 = RUSure.position;
-						temp200.y = temp183;
+						temp200.y = 15;
 						RUSure.position = temp200;
 						
 						loadOrNew = 1;
