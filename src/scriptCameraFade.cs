@@ -9,9 +9,9 @@ public class scriptCameraFade : MonoBehaviour
 	
 	public virtual void fadeOut()
 	{
-		Color temp0 = fader.material.color;
-		temp0.a = 0;
-		fader.material.color = temp0;
+		Color color = fader.material.color;
+		color.a = 0;
+		fader.material.color = color;
 		fading = true;
 	}
 	
@@ -20,9 +20,9 @@ public class scriptCameraFade : MonoBehaviour
 		// Raises the fader from transparent to opaque over one second.
 		if(fading)
 		{
-			Color temp1 = fader.material.color;
-			temp1.a = Mathf.Clamp(temp1.a + Time.deltaTime, 0, 1);
-			fader.material.color = temp1;
+			Color color = fader.material.color;
+			color.a = Mathf.Clamp(color.a + Time.deltaTime, 0, 1);
+			fader.material.color = color;
 		}
 	}
 }

@@ -54,10 +54,6 @@ public class scriptLevelSelect : MonoBehaviour
 
 	private Transform tr;
 
-	public scriptLevelSelect()
-	{
-	}
-
 	public virtual void Awake()
 	{
 		this.tr = this.transform;
